@@ -1,0 +1,49 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+public class Data_Update : MonoBehaviour {
+
+
+    public float speed;
+
+    
+
+	// Use this for initialization
+	void Start () {
+	
+	}
+	
+	// Update is called once per frame
+	void Update () {
+        if(Control.controls.population > 999)
+        {
+            string strings = string.Empty;
+
+            string intParse = Control.controls.population.ToString();
+            for (int i = 0; i < intParse.Length; i++)
+            {
+                int space = intParse.Length % 3;
+                if (i > 0 && (i-space)%3==0)
+                {
+                    strings += ".";
+                }
+                strings += intParse[i];
+            }
+            gameObject.transform.FindChild("Health").GetComponentInChildren<Text>().text = strings;
+               
+        }
+        else
+        gameObject.transform.FindChild("Health").GetComponentInChildren<Text>().text = Control.controls.population.ToString();
+
+        float amount = (float)Control.controls.population / (float)Control.controls.init_population;
+
+        if (amount != gameObject.transform.FindChild("Health").GetComponent<Image>().fillAmount)
+        {
+            float temp = (gameObject.transform.FindChild("Health").GetComponent<Image>().fillAmount - amount);
+            gameObject.transform.FindChild("Health").GetComponent<Image>().fillAmount -= speed * Time.deltaTime * temp;
+             
+        }
+
+        gameObject.transform.FindChild("High_Score").GetComponent<Text>().text = "Score : " + Control.controls.score;
+    }
+}
