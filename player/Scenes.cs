@@ -180,6 +180,9 @@ public static class Scenes {
         Circle(shop.Shielder, 1, true);
         shop.Shielder.AddComponent<Shield>();
         shop.Missile_Spawners = Obj("Missile_Spawner", null, false);
+        Missile_Spawner launcher = shop.Missile_Spawners.AddComponent<Missile_Spawner>();
+        launcher.missile = missile;
+        launcher.launch_delay = 2;
 
         GameObject upgrades = Obj("Upgrades");
         Upgrades_Scripts upgrade = upgrades.AddComponent<Upgrades_Scripts>();

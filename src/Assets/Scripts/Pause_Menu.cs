@@ -18,6 +18,7 @@ public class Pause_Menu : MonoBehaviour {
 
     public void GoToScene(string scenes)
     {
+        Time.timeScale = 1f;
         SceneManager.LoadScene(scenes);
     }
     public void Exits()

@@ -8,6 +8,7 @@ public class Pause_Scripts : MonoBehaviour {
     public void OnClicksPause()
     {
         isPaused = true;
+        Time.timeScale = 0f;
         gameObject.GetComponent<Button>().interactable = false;
         StartCoroutine("FadeIn");
     }
