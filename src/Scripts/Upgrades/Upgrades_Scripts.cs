@@ -10,7 +10,7 @@ public class Upgrades_Scripts : MonoBehaviour {
     {
         if (Control.controls.score >= reloadsup_cost && Control.controls.reload_time > 0.1f)
         {
-            Control.controls.reload_time -= 0.1f;
+            Control.controls.reload_time = Mathf.Round((Control.controls.reload_time - 0.1f) * 10f) / 10f;
             Control.controls.score -= reloadsup_cost;
             reloadsup_cost *= 2;
         }
