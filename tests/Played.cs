@@ -1,6 +1,8 @@
 using System;
 using System.IO;
+using System.Linq;
 using UnityEngine;
+using UnityEngine.SceneManagement;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -19,6 +21,29 @@ public abstract class Played {
         UnityEngine.Random.InitState(1);
         Program.Start();
     }
+
+    // From the main menu through the story into the game.
+    protected static string InGame() => Play("button Play", "keys Escape", "keys");
+
+    protected static T Find<T>(string name) => Engine.objects.First(o => o.name == name).GetComponent<T>();
+
+    // A copy of a prefab of the scene at x, y, as the game's own scripts make them.
+    protected static T Spawn<T>(string prefab, float x, float y)
+    {
+        var made = (GameObject)UnityEngine.Object.Instantiate(Engine.objects.First(o => o.name == prefab));
+        made.transform.position = new Vector3(x, y, 0);
+        return made.GetComponent<T>();
+    }
+
+    // Turns the spawner off and removes its enemies, so that only a test's own come.
+    protected static void Quiet()
+    {
+        Find<Transform>("Spawner").gameObject.SetActive(false);
+        foreach (GameObject enemy in Engine.objects.Where(o => o.activeSelf && o.CompareTag("Enemies")).ToList())
+            UnityEngine.Object.Destroy(enemy);
+    }
+
+    protected static string Scene => SceneManager.GetActiveScene().name;
 
     protected string SaveFile => Path.Combine(Application.persistentDataPath, "Highscore.hsc");
 
