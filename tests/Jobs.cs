@@ -44,7 +44,7 @@ public class Jobs : Played {
     {
         InGame();
         Control.controls.score = 1000;
-        GameObject asteroid = Engine.objects.First(o => o.name == "Asteroid(Clone)");
+        GameObject asteroid = Find<Transform>("Asteroid(Clone)").gameObject;
         string output = "";
         for (int i = 0; i < 100 && asteroid != null; i++)
             output += Play($"hold {400 + 50 * asteroid.transform.position.x} {300 + 50 * asteroid.transform.position.y}", "wait 0.1");
@@ -104,10 +104,11 @@ public class Jobs : Played {
         InGame();
         Play("wait 1", "button Pause");
         int score = Control.controls.score;
-        Vector3 asteroid = Engine.objects.First(o => o.name == "Asteroid(Clone)").transform.position;
+        Transform asteroid = Find<Transform>("Asteroid(Clone)");
+        Vector3 before = asteroid.position;
         Assert.Contains("Pause_Panel: alpha 1.00", Play("wait 3", "look"));
         Assert.Equal(score, Control.controls.score);
-        Assert.Equal(asteroid, Engine.objects.First(o => o.name == "Asteroid(Clone)").transform.position);
+        Assert.Equal(before, asteroid.position);
         Assert.DoesNotContain("Pause_Panel", Play("button Resume", "wait 2", "look"));
         Assert.True(Control.controls.score > score);
         Assert.Contains("Story_Text: \"In the yea\"", Play("button Pause", "button Main_Menu", "button Play", "wait 5", "look"));

@@ -30,7 +30,7 @@ public abstract class Played {
     // A copy of a prefab of the scene at x, y, as the game's own scripts make them.
     protected static T Spawn<T>(string prefab, float x, float y)
     {
-        var made = (GameObject)UnityEngine.Object.Instantiate(Engine.objects.First(o => o.name == prefab));
+        var made = (GameObject)UnityEngine.Object.Instantiate(Find<Transform>(prefab).gameObject);
         made.transform.position = new Vector3(x, y, 0);
         return made.GetComponent<T>();
     }

@@ -95,7 +95,7 @@ public class Rules : Played {
         Play("button Reload", "button Damage", "button Accuracy", "button Bullet_Speed", "button Lazer", "button Shield", "button Missiler");
         Assert.InRange(Control.controls.score, 200, 201);
         Assert.Equal(new[] { 0.5f, 1000f, 70f, 10f }, new[] { Control.controls.reload_time, Control.controls.bullet_damage, Control.controls.Accuracy, Control.controls.bullet_speed });
-        Assert.DoesNotContain(new[] { "Lazer_Turret", "Shield_Field", "Missile_Spawner" }, name => Engine.objects.First(o => o.name == name).activeSelf);
+        Assert.DoesNotContain(new[] { "Lazer_Turret", "Shield_Field", "Missile_Spawner" }, name => Find<Transform>(name).gameObject.activeSelf);
         Assert.All(new[] { "Lazer", "Shield", "Missiler" }, name => Assert.True(Find<Button>(name).interactable));
     }
 
@@ -126,9 +126,10 @@ public class Rules : Played {
         Enemesis asteroid = Spawn<Enemesis>("Asteroid", 3.5f, 0);
         Play("wait 0.1");
         Rigidbody2D body = missile.GetComponent<Rigidbody2D>();
-        Assert.Equal(6, Math.Sqrt(body.velocity.x * body.velocity.x + body.velocity.y * body.velocity.y), 3);
+        double Speed() => Math.Sqrt(body.velocity.x * body.velocity.x + body.velocity.y * body.velocity.y);
+        Assert.Equal(6, Speed(), 3);
         UnityEngine.Object.Destroy(asteroid.gameObject);
         Play("wait 0.05");
-        Assert.Equal(1.2, Math.Sqrt(body.velocity.x * body.velocity.x + body.velocity.y * body.velocity.y), 3);
+        Assert.Equal(1.2, Speed(), 3);
     }
 }
