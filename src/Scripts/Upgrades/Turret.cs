@@ -3,14 +3,14 @@ using UnityEngine;
 public class Turret : MonoBehaviour {
     void Update()
     {
-        Vector3 BluePrints = Input.mousePosition;
-        int RXS = Camera.main.pixelHeight;
-        int DB = Camera.main.pixelWidth;
+        Vector3 difs = Input.mousePosition;
+        int Heights = Camera.main.pixelHeight;
+        int Widths = Camera.main.pixelWidth;
 
-        BluePrints.x = BluePrints.x - (DB / 2f);
-        BluePrints.y = BluePrints.y - (RXS / 2f);
+        difs.x = difs.x - (Widths / 2f);
+        difs.y = difs.y - (Heights / 2f);
 
-        float angle = Mathf.Atan2(BluePrints.y, BluePrints.x) * Mathf.Rad2Deg;
+        float angle = Mathf.Atan2(difs.y, difs.x) * Mathf.Rad2Deg;
 
         transform.rotation = Quaternion.Euler(0, 0, angle - 90 - 2 );
     }
