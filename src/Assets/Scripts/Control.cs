@@ -57,15 +57,15 @@ public class Control : MonoBehaviour {
 
             float angles = Mathf.Atan2(difs.y, difs.x) * Mathf.Rad2Deg;
 
-            GameObject thingy = (GameObject)Instantiate(Bullet);
+            GameObject bullet = (GameObject)Instantiate(Bullet);
 
             AudioSource.PlayClipAtPoint(shot, Vector3.zero);
 
-            thingy.GetComponent<Transform>().localScale = new Vector3(bullet_scale, bullet_scale, 1); 
-            thingy.GetComponent<Transform>().rotation = Quaternion.Euler(0, 0, angles - 90);
-            thingy.GetComponent<Bullet>().speed = bullet_speed;
-            thingy.GetComponent<Bullet>().demage = bullet_damage;
-            thingy.GetComponent<Bullet>().Accuracy = Accuracy;
+            bullet.GetComponent<Transform>().localScale = new Vector3(bullet_scale, bullet_scale, 1); 
+            bullet.GetComponent<Transform>().rotation = Quaternion.Euler(0, 0, angles - 90);
+            bullet.GetComponent<Bullet>().speed = bullet_speed;
+            bullet.GetComponent<Bullet>().demage = bullet_damage;
+            bullet.GetComponent<Bullet>().Accuracy = Accuracy;
             cooldown = true;
             StartCoroutine("cds");
             score -= bullet_cost;
@@ -116,16 +116,16 @@ public class Control : MonoBehaviour {
         else
         {
             
-            PlayerData BDS = null;
+            PlayerData saved = null;
             try
             {
-                BDS = JsonUtility.FromJson<PlayerData>(File.ReadAllText(Application.persistentDataPath + "/Highscore.hsc"));
+                saved = JsonUtility.FromJson<PlayerData>(File.ReadAllText(Application.persistentDataPath + "/Highscore.hsc"));
             }
             catch (ArgumentException)
             {
-                BDS = null;
+                saved = null;
             }
-            if (BDS == null || BDS.scored < PD.scored)
+            if (saved == null || saved.scored < PD.scored)
             {
 
                 File.WriteAllText(Application.persistentDataPath + "/Highscore.hsc", JsonUtility.ToJson(PD));

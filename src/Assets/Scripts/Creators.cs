@@ -20,23 +20,23 @@ public class Creators : MonoBehaviour {
   
     void Spawn(GameObject nowspawning)
     {
-        GameObject emme =(GameObject) Instantiate(nowspawning);
+        GameObject spawned =(GameObject) Instantiate(nowspawning);
         int x = Random.Range(1,5);
         if (x == 1)
         {
-            emme.GetComponent<Transform>().localPosition = new Vector3(Random.Range(xax, random_location + xax), Random.Range(yay, random_location + yay), 0);
+            spawned.GetComponent<Transform>().localPosition = new Vector3(Random.Range(xax, random_location + xax), Random.Range(yay, random_location + yay), 0);
         }
         else if (x == 2)
         {
-            emme.GetComponent<Transform>().localPosition = new Vector3(-Random.Range(xax, random_location + xax), Random.Range(yay, random_location + yay), 0);
+            spawned.GetComponent<Transform>().localPosition = new Vector3(-Random.Range(xax, random_location + xax), Random.Range(yay, random_location + yay), 0);
         }
         else if (x == 3)
         {
-            emme.GetComponent<Transform>().localPosition = new Vector3(Random.Range(xax, random_location + xax), -Random.Range(yay, random_location + yay), 0);
+            spawned.GetComponent<Transform>().localPosition = new Vector3(Random.Range(xax, random_location + xax), -Random.Range(yay, random_location + yay), 0);
         }
         else if (x == 4)
         {
-            emme.GetComponent<Transform>().localPosition = new Vector3(-Random.Range(xax, random_location + xax), -Random.Range(yay, random_location + yay), 0);
+            spawned.GetComponent<Transform>().localPosition = new Vector3(-Random.Range(xax, random_location + xax), -Random.Range(yay, random_location + yay), 0);
         }
         
     }
