@@ -35,7 +35,7 @@ public class Data_Update : MonoBehaviour {
         else
         gameObject.transform.FindChild("Health").GetComponentInChildren<Text>().text = Control.controls.population.ToString();
 
-        float amount = (float)Control.controls.population / (float)Control.controls.init_population;
+        float amount = (float)Control.controls.population / Control.controls.init_population;
 
         if (amount != gameObject.transform.FindChild("Health").GetComponent<Image>().fillAmount)
         {

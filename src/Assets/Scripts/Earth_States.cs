@@ -11,7 +11,7 @@ public class Earth_States : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-        float amount = (float)Control.controls.population / (float)Control.controls.init_population;
+        float amount = (float)Control.controls.population / Control.controls.init_population;
         float broken_down = 1.0f / State.Length;
 
         for (int i = State.Length; i > 0; i--)
