@@ -17,19 +17,19 @@ public class Data_Update : MonoBehaviour {
 	void Update () {
         if(Control.controls.population > 999)
         {
-            string strings = string.Empty;
+            string dotted = string.Empty;
 
-            string intParse = Control.controls.population.ToString();
-            for (int i = 0; i < intParse.Length; i++)
+            string digits = Control.controls.population.ToString();
+            for (int i = 0; i < digits.Length; i++)
             {
-                int space = intParse.Length % 3;
+                int space = digits.Length % 3;
                 if (i > 0 && (i-space)%3==0)
                 {
-                    strings += ".";
+                    dotted += ".";
                 }
-                strings += intParse[i];
+                dotted += digits[i];
             }
-            gameObject.transform.FindChild("Health").GetComponentInChildren<Text>().text = strings;
+            gameObject.transform.FindChild("Health").GetComponentInChildren<Text>().text = dotted;
                
         }
         else
@@ -39,8 +39,8 @@ public class Data_Update : MonoBehaviour {
 
         if (amount != gameObject.transform.FindChild("Health").GetComponent<Image>().fillAmount)
         {
-            float temp = (gameObject.transform.FindChild("Health").GetComponent<Image>().fillAmount - amount);
-            gameObject.transform.FindChild("Health").GetComponent<Image>().fillAmount -= speed * Time.deltaTime * temp;
+            float difference = (gameObject.transform.FindChild("Health").GetComponent<Image>().fillAmount - amount);
+            gameObject.transform.FindChild("Health").GetComponent<Image>().fillAmount -= speed * Time.deltaTime * difference;
              
         }
 
