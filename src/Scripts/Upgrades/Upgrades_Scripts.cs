@@ -6,7 +6,7 @@ public class Upgrades_Scripts : MonoBehaviour {
 
     int reloadsup_cost = 250;
 	
-    public void ReloadsUP(Button rld)
+    public void ReloadsUP(Button reload_button)
     {
         if (Control.controls.score >= reloadsup_cost && Control.controls.reload_time > 0.1f)
         {
@@ -16,7 +16,7 @@ public class Upgrades_Scripts : MonoBehaviour {
         }
         if(Control.controls.reload_time <= 0.1f)
         {
-            rld.interactable = false;
+            reload_button.interactable = false;
         }
     }
 
@@ -30,7 +30,7 @@ public class Upgrades_Scripts : MonoBehaviour {
             Control.controls.bullet_cost += 5;
         }
     }
-    public void AccuracyUP(Button ACCs)
+    public void AccuracyUP(Button accuracy_button)
     {
         if (Control.controls.score >= accuracy_cost && Control.controls.Accuracy < 100)
         {
@@ -40,7 +40,7 @@ public class Upgrades_Scripts : MonoBehaviour {
         }
         if (Control.controls.Accuracy >= 100f)
         {
-            ACCs.interactable = false;
+            accuracy_button.interactable = false;
         }
     }
 
