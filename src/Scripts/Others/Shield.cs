@@ -16,8 +16,8 @@ public class Shield : MonoBehaviour {
 	void Update () {
         if (shield_state != transform.localScale.x)
         {
-            float f_speed = shield_state - transform.localScale.x;
-            float speed = f_speed * regenerate_speed * Time.deltaTime;
+            float difference = shield_state - transform.localScale.x;
+            float speed = difference * regenerate_speed * Time.deltaTime;
 
             transform.localScale = new Vector3(transform.localScale.x + speed, transform.localScale.y + speed, 1f);
         }
